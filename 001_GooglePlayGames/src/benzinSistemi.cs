@@ -89,7 +89,7 @@ public class benzinSistemi : MonoBehaviour {
 
 	void baslangicZaman() {
 
-		DateTime dateTime = Convert.ToDateTime(PlayerPrefs.GetString("sonZaman"));
+		DateTime dateTime = Convert.ToDateTime(PlayerPrefs.GetString("sonZaman", DateTime.Now.ToString()));
 
 		Double TimeTotal = (DateTime.Now - dateTime).TotalSeconds;
 

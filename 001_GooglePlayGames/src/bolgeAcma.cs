@@ -97,7 +97,7 @@ public class bolgeAcma : MonoBehaviour {
 
 		items = Unibiller.AllNonConsumablePurchasableItems;
 		
-		Unibiller.initiatePurchase(items[1],string.Empty);
+		Unibiller.initiatePurchase(items[0],string.Empty);
 
 	}
 

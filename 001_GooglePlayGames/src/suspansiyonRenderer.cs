@@ -5,7 +5,7 @@ public class suspansiyonRenderer : MonoBehaviour {
 	public GameObject suspansiyon;
 
 	void Start () {
-		
+		InvokeRepeating ("calis", 0.02f, 0.02f);
 	}
 
 	/// <summary>

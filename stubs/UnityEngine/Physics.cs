@@ -1,0 +1,83 @@
+// Stand-in for the Unity engine's physics: plain bodies that move by their velocity (no gravity) and box colliders whose overlaps send trigger messages.
+using System.Linq;
+
+namespace UnityEngine
+{
+	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotation = 112, FreezePosition = 14, FreezeAll = 126 }
+	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity;
+		public float mass = 1f;
+		public RigidbodyConstraints constraints;
+
+		public void AddForce (Vector3 force, ForceMode mode = ForceMode.Force)
+		{
+			if (mode == ForceMode.Impulse) velocity = velocity + force / mass;
+			else if (mode == ForceMode.VelocityChange) velocity = velocity + force;
+			else if (mode == ForceMode.Acceleration) velocity = velocity + force * Time.fixedDeltaTime;
+			else velocity = velocity + force * (Time.fixedDeltaTime / mass);
+		}
+	}
+
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public bool isTrigger = true;
+		internal virtual Vector3 Center { get { return transform.position; } }
+		internal virtual Vector3 HalfSize { get { return new Vector3 (0.5f, 0.5f, 0.5f); } }
+
+		internal bool Overlaps (Collider o)
+		{
+			Vector3 a = Center, b = o.Center, ha = HalfSize, hb = o.HalfSize;
+			return System.Math.Abs (a.x - b.x) < ha.x + hb.x && System.Math.Abs (a.y - b.y) < ha.y + hb.y && System.Math.Abs (a.z - b.z) < ha.z + hb.z;
+		}
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 center;
+		public Vector3 size = Vector3.one;
+		internal override Vector3 Center { get { return transform.position + center; } }
+		internal override Vector3 HalfSize { get { return size * 0.5f; } }
+	}
+
+	public struct JointSpring { public float spring, damper, targetPosition; }
+	public struct WheelFrictionCurve { public float extremumSlip, extremumValue, asymptoteSlip, asymptoteValue, stiffness; }
+
+	public class WheelCollider : Collider
+	{
+		public float motorTorque, brakeTorque, rpm;
+		public float radius = 0.5f;
+		public float suspensionDistance = 0.3f;
+		public JointSpring suspensionSpring;
+		public WheelFrictionCurve forwardFriction;
+		internal override Vector3 HalfSize { get { return new Vector3 (radius, radius, radius); } }
+
+		public void GetWorldPose (out Vector3 pos, out Quaternion quat)
+		{
+			pos = transform.position;
+			quat = transform.rotation;
+		}
+	}
+
+	public struct RaycastHit { public Vector3 point; }
+
+	public static class Physics
+	{
+		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
+		{
+			hitInfo = new RaycastHit ();
+			return false;
+		}
+
+		internal static void Step (float dt)
+		{
+			foreach (GameObject g in EngineHost.SceneObjects ().Where (g => g.activeInHierarchy).ToList ()) {
+				Rigidbody rb = g.GetComponent<Rigidbody> ();
+				if (rb != null && rb.constraints != RigidbodyConstraints.FreezeAll) g.transform.position = g.transform.position + rb.velocity * dt;
+			}
+		}
+	}
+}

@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>Starts the game as the start does, on PlayerPrefs lines of the test's own, and runs steps.</summary>
+public abstract class OyunTesti : IDisposable {
+
+	protected readonly StringWriter cikti = new StringWriter ();
+	readonly TextWriter eskiCikti = Console.Out;
+	readonly string prefsDosyasi = Path.GetTempFileName ();
+
+	protected OyunTesti () {
+		// The connection check goes to a closed port on this machine, never outside.
+		Environment.SetEnvironmentVariable ("http_proxy", "http://127.0.0.1:9");
+		Environment.SetEnvironmentVariable ("GAME_VERSION", null);
+		Console.SetOut (cikti);
+	}
+
+	public void Dispose () {
+		Console.SetOut (eskiCikti);
+		File.Delete (prefsDosyasi);
+		Unibill.Unibiller.SetPaid (false);
+		Cashplay.Client.SetPaidGame (0);
+	}
+
+	protected void Baslat (params string[] prefs) {
+		File.WriteAllLines (prefsDosyasi, prefs);
+		Program.Baslat (prefsDosyasi);
+	}
+
+	protected void Adimlar (params string[] adimlar) {
+		foreach (string adim in adimlar) Program.Adim (adim);
+	}
+
+	/// <summary>The readout's value for an object path, or null when it does not show.</summary>
+	protected string Goster (string yol) {
+		string satir = EngineHost.Readout ().FirstOrDefault (s => s.StartsWith (yol + ": "));
+		return satir == null ? null : satir.Substring (yol.Length + 2);
+	}
+
+	protected static GameObject Obje (string yol) { return GameObject.Find (yol); }
+
+	protected static RearWheelDrive Araba () { return GameObject.FindWithTag ("arac").GetComponent<RearWheelDrive> (); }
+
+	/// <summary>Runs frames until the car is at most `mesafe` from the finish.</summary>
+	protected static void Bekle (float mesafe) {
+		for (int i = 0; i < 2000 && Araba ().mesafe > mesafe; i++) EngineHost.Frame ();
+	}
+
+	protected void ScriptHatasiYok () {
+		Assert.DoesNotContain ("Exception", cikti.ToString ());
+	}
+}
