@@ -38,8 +38,12 @@ public abstract class OyunTesti : IDisposable {
 
 	/// <summary>The readout's value for an object path, or null when it does not show.</summary>
 	protected string Goster (string yol) {
-		string satir = EngineHost.Readout ().FirstOrDefault (s => s.StartsWith (yol + ": "));
-		return satir == null ? null : satir.Substring (yol.Length + 2);
+		foreach (string satir in EngineHost.Readout ()) {
+			int ayrac = satir.IndexOf (": ");
+			string yer = satir.Substring (0, ayrac);
+			if (yer == yol || yer.EndsWith ("/" + yol)) return satir.Substring (ayrac + 2);
+		}
+		return null;
 	}
 
 	protected static GameObject Obje (string yol) { return GameObject.Find (yol); }
