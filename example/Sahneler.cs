@@ -191,7 +191,7 @@ public static class Sahneler {
 		garajK.textDizi = garajText.ToArray ();
 		garajK.butonDizi = garajButon.ToArray ();
 		garajK.sliderDizi = garajSlider.ToArray ();
-		garajK.maksHizArray = new float[] { 65, 78, 52, 65 };
+		garajK.maksHizArray = new float[] { 140, 150, 130, 150 };
 		garajK.frenGucuArray = new float[] { 50, 50, 50, 50 };
 		garajK.tekerlekArray = new float[] { 1, 1, 1, 1 };
 		garajK.vitesArray = new float[] { 1000, 1000, 1000, 1000 };
@@ -253,9 +253,9 @@ public static class Sahneler {
 		GameObject h = obje ("harita_" + bolge + "_" + (sira + 1));
 		h.AddComponent<PlatformBuilder> ();
 		h.AddComponent<platformTur> ().tur = turler [Array.IndexOf (bolgeler, bolge)];
-		float bitis = 60 + 4 * sira;
+		float bitis = 100 + 5 * sira;
 		kutu ("zemin", h, "zemin", new Vector3 ((bitis - 14) / 2, 0, 0), new Vector3 (bitis + 26, 1, 4));
-		kutu ("frenAktif", h, "frenAktifCollider", new Vector3 (bitis - 26, 1, 0), new Vector3 (1, 10, 10));
+		kutu ("frenAktif", h, "frenAktifCollider", new Vector3 (bitis - 40, 1, 0), new Vector3 (1, 10, 10));
 		kutu ("basariliBitis", h, "bitisCollider", new Vector3 (bitis, 1, 0), new Vector3 (1, 10, 10));
 		kutu ("basarisizBitis", h, "basarisizBitis", new Vector3 (bitis + 9, 1, 0), new Vector3 (6, 10, 10));
 		kutu ("dipCollider", h, "dipCollider", new Vector3 (bitis + 16, -2, 0), new Vector3 (4, 20, 10));
@@ -392,7 +392,7 @@ public static class Sahneler {
 		kurucuOBJ.AddComponent<AudioSource> ();
 		oyunKurucu kurucu = kurucuOBJ.AddComponent<oyunKurucu> ();
 		oyunKontrol kontrol = kurucuOBJ.AddComponent<oyunKontrol> ();
-		kurucu.araclar = new[] { araba (0, 65, duman), araba (1, 78, duman), araba (2, 52, duman), araba (3, 65, duman) };
+		kurucu.araclar = new[] { araba (0, 140, duman), araba (1, 150, duman), araba (2, 130, duman), araba (3, 150, duman) };
 		kurucu.haritalarToprak = haritalar ("toprak");
 		kurucu.haritalarAsfalt = haritalar ("asfalt");
 		kurucu.haritalarKar = haritalar ("kar");

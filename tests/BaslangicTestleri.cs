@@ -18,7 +18,7 @@ public class BaslangicTestleri : OyunTesti {
 		Adimlar ("menuKontrol.oynaBasildi", "3", "bolgeSecme.bolgeTiklandi:asfalt", "grid/2.OnPointerClick", "1");
 		Assert.Equal ("oyun", UnityEngine.Application.loadedLevelName);
 		Assert.True (Araba ().baslayabilir);
-		Bekle (3.8f);
+		Bekle (14.3f);
 		Adimlar ("frenButon.OnPointerDown", "4");
 		Assert.Equal ("Stage Complete !", Goster ("UI/levelBitis/durum"));
 		Assert.Equal ("doluYildiz", Goster ("UI/levelBitis/yildizlar/3"));

@@ -50,9 +50,24 @@ public abstract class OyunTesti : IDisposable {
 
 	protected static RearWheelDrive Araba () { return GameObject.FindWithTag ("arac").GetComponent<RearWheelDrive> (); }
 
+	/// <summary>The car's distance to the finish now, as RearWheelDrive measures it.</summary>
+	protected static float Mesafe () {
+		return (GameObject.Find ("basariliBitis").transform.position.x - GameObject.Find ("mesafeOlcer").transform.position.x) / 1.5752f;
+	}
+
 	/// <summary>Runs frames until the car is at most `mesafe` from the finish.</summary>
 	protected static void Bekle (float mesafe) {
-		for (int i = 0; i < 2000 && Araba ().mesafe > mesafe; i++) EngineHost.Frame ();
+		for (int i = 0; i < 2000 && Mesafe () > mesafe; i++) EngineHost.Frame ();
+	}
+
+	/// <summary>Starts a race as the menu leaves it: the mode, region and level saved, then "oyun" loaded.</summary>
+	protected void Yaris (string mod, string bolge, int level, params string[] prefs) {
+		Baslat (prefs);
+		PlayerPrefs.SetString ("mod", mod);
+		PlayerPrefs.SetString ("bolge", bolge);
+		PlayerPrefs.SetInt ("level", level);
+		Application.LoadLevel ("oyun");
+		Adimlar ("0.1");
 	}
 
 	protected void ScriptHatasiYok () {
