@@ -366,7 +366,7 @@ public static class Sahneler {
 		Text yuksekSkor = metin ("yuksekSkor", sonsuzBitis);
 		GameObject yeniRekor = resim ("yeniRekor", sonsuzBitis, "yeniRekor", false).gameObject;
 		GameObject videoluReklamPanel = obje ("videoluReklamPanel", sonsuzBitis, false);
-		obje ("videoluReklam", videoluReklamPanel).AddComponent<videoluReklam> ();
+		resim ("videoluReklam", videoluReklamPanel, "videoluReklam").gameObject.AddComponent<videoluReklam> ();
 
 		GameObject basarili = obje ("basarili", ui, false);
 		Text kazanilanSkor = metin ("kazanilanSkor", basarili);

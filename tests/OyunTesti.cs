@@ -63,6 +63,10 @@ public abstract class OyunTesti : IDisposable {
 	/// <summary>Starts a race as the menu leaves it: the mode, region and level saved, then "oyun" loaded.</summary>
 	protected void Yaris (string mod, string bolge, int level, params string[] prefs) {
 		Baslat (prefs);
+		YarisAc (mod, bolge, level);
+	}
+
+	protected void YarisAc (string mod, string bolge, int level) {
 		PlayerPrefs.SetString ("mod", mod);
 		PlayerPrefs.SetString ("bolge", bolge);
 		PlayerPrefs.SetInt ("level", level);
