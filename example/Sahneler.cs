@@ -185,7 +185,13 @@ public static class Sahneler {
 		List<Slider> garajSlider = new List<Slider> ();
 		foreach (string ozellik in garajK.prefsIsımArray) {
 			garajText.Add (metin (ozellik + "Deger", garaj));
-			garajButon.Add (buton (ozellik + "Buton", garaj));
+			Button b = buton (ozellik + "Buton", garaj);
+			// The button's click runs the garage's matching method, as its inspector wiring does.
+			EventTrigger.Entry tiklama = new EventTrigger.Entry { eventID = EventTriggerType.PointerClick };
+			string metot = ozellik + "Tiklandi";
+			tiklama.callback.AddListener (e => typeof (ozellikCekmeGaraj).GetMethod (metot).Invoke (garajK, null));
+			b.GetComponent<EventTrigger> ().triggers.Add (tiklama);
+			garajButon.Add (b);
 			garajSlider.Add (obje (ozellik + "Slider", garaj).AddComponent<Slider> ());
 		}
 		garajK.textDizi = garajText.ToArray ();
@@ -210,7 +216,7 @@ public static class Sahneler {
 		for (int i = 0; i < 4; i++) obje ("tekerlek" + i, tekerlekler);
 		obje ("bulut").AddComponent<RotateBehaviour> ().RotationAmount = new Vector3 (0, 0, 10);
 		obje ("gokyuzu").AddComponent<Renderer> ().gameObject.AddComponent<ScrollBehaviour> ();
-		obje ("tabela").AddComponent<LookAtCameraBehaviour> ();
+		obje ("tabela").AddComponent<LookAtCameraBehaviour> ().transform.position = new Vector3 (5, 0, 10);
 		obje ("isik").AddComponent<LookAtBehaviour> ().Target = menuAraba.transform;
 		GameObject takipYolu = obje ("takipYolu");
 		takipYolu.AddComponent<takipNokta> ();
