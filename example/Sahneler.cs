@@ -71,8 +71,9 @@ public static class Sahneler {
 	}
 
 	static void ortak () {
-		obje ("Main Camera").tag = "MainCamera";
-		GameObject.FindWithTag ("MainCamera").AddComponent<Camera> ();
+		GameObject kamera = obje ("Main Camera");
+		kamera.tag = "MainCamera";
+		kamera.AddComponent<Camera> ();
 		GameObject versiyon = obje ("gameVersion");
 		versiyon.tag = "gameVersion";
 		versiyon.AddComponent<gameVersion> ().GVT = surum ();

@@ -32,7 +32,7 @@ public class DigerTestleri : OyunTesti {
 		Yaris ("level", "asfalt", 1, "float arac0maksHiz=160", "float arac0frenGucu=75", "float arac0vites=800", "float arac0suspansiyon=0.2");
 		GameObject prefab = Obje ("oyunKurucu").GetComponent<oyunKurucu> ().araclar [0];
 		prefab.SetActive (false);
-		GameObject araba = (GameObject)UnityEngine.Object.Instantiate (prefab);
+		GameObject araba = (GameObject)UnityEngine.Object.Instantiate (prefab, Vector3.zero, Quaternion.identity);
 		araba.name = "arac0";
 		araba.AddComponent<ozellikCekme> ().prefsIsımArray = new[] { "maksHiz", "frenGucu", "tekerlek", "vites", "suspansiyon" };
 		araba.SetActive (true);

@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -36,7 +35,6 @@ namespace UnityEngine
 			GameObject copy = EngineHost.Clone (source, position, rotation);
 			return original is Component ? (Object)copy.GetComponent (original.GetType ()) : copy;
 		}
-		public static Object Instantiate (Object original) { GameObject g = original as GameObject ?? ((Component)original).gameObject; return Instantiate (original, g.transform.position, g.transform.rotation); }
 
 		public static void Destroy (Object obj) { EngineHost.Destroy (obj); }
 		public static void DontDestroyOnLoad (Object obj)
@@ -99,12 +97,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public void SendMessage (string methodName, object value = null)
-		{
-			foreach (Component c in components.ToArray ())
-				if (c is MonoBehaviour) EngineHost.Send ((MonoBehaviour)c, methodName, value == null ? new object[0] : new[] { value });
-		}
-
 		public static GameObject Find (string name) { return EngineHost.Find (name); }
 		public static GameObject FindWithTag (string tag) { return EngineHost.SceneObjects ().FirstOrDefault (g => g.tag == tag && g.activeInHierarchy); }
 		public static GameObject FindGameObjectWithTag (string tag) { return FindWithTag (tag); }
@@ -114,7 +106,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T> () where T : class { return gameObject.GetComponent<T> (); }
 		public T[] GetComponentsInChildren<T> () where T : class { return gameObject.GetComponentsInChildren<T> (); }
 		public T GetComponentInParent<T> () where T : class
@@ -146,11 +137,9 @@ namespace UnityEngine
 		internal bool awoken, started, enableSent;
 
 		public Coroutine StartCoroutine (IEnumerator routine) { return EngineHost.StartCoroutine (this, routine); }
-		public void StopAllCoroutines () { EngineHost.StopCoroutines (this); }
 		public void Invoke (string methodName, float time) { EngineHost.AddInvoke (this, methodName, time, -1); }
 		public void InvokeRepeating (string methodName, float time, float repeatRate) { EngineHost.AddInvoke (this, methodName, time, repeatRate); }
 		public void CancelInvoke (string methodName) { EngineHost.CancelInvoke (this, methodName); }
-		public void CancelInvoke () { EngineHost.CancelInvoke (this, null); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -159,7 +148,6 @@ namespace UnityEngine
 		internal List<Transform> children = new List<Transform> ();
 		public Vector3 localPosition;
 		public Quaternion rotation = Quaternion.identity;
-		public Vector3 localScale = Vector3.one;
 
 		public Transform parent {
 			get { return parentValue; }
@@ -178,7 +166,6 @@ namespace UnityEngine
 			set { localPosition = parentValue == null ? value : value - parentValue.position; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler (value); } }
-		public Quaternion localRotation { get { return rotation; } set { rotation = value; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild (int index) { return children [index]; }

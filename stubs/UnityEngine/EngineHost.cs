@@ -230,7 +230,6 @@ namespace UnityEngine
 			if (parent != null) { g.transform.parent = parent; }
 			g.transform.localPosition = source.transform.localPosition;
 			g.transform.rotation = source.transform.rotation;
-			g.transform.localScale = source.transform.localScale;
 			foreach (Component c in source.components) {
 				if (c is Transform) continue;
 				Component k = (Component)ShallowCopy (c);
@@ -333,7 +332,7 @@ namespace UnityEngine
 
 		internal static void CancelInvoke (MonoBehaviour owner, string method)
 		{
-			invokes.RemoveAll (i => i.owner == owner && (method == null || i.method == method));
+			invokes.RemoveAll (i => i.owner == owner && i.method == method);
 		}
 
 		// ---- frames

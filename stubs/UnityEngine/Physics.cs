@@ -24,7 +24,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger = true;
 		internal virtual Vector3 Center { get { return transform.position; } }
 		internal virtual Vector3 HalfSize { get { return new Vector3 (0.5f, 0.5f, 0.5f); } }
 
