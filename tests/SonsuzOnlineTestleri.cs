@@ -166,6 +166,8 @@ public class SonsuzOnlineTestleri : OyunTesti {
 		Adimlar ("pause");
 		Assert.Equal (terk + 1, Cashplay.Client.Forfeits);
 		Assert.Equal ("oyun", Application.loadedLevelName);
+		Program.Adim ("quit");
+		Assert.Equal (terk + 2, Cashplay.Client.Forfeits);
 		PlayerPrefs.SetInt ("onlineToplam", 4);
 		PlayerPrefs.SetInt ("skor", 77);
 		oyunKurucu.skor = 77;
