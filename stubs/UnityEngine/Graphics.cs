@@ -25,7 +25,6 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public Material[] materials = { new Material () };
-		public Material material { get { return materials [0]; } }
 	}
 
 	public class LineRenderer : Renderer

@@ -4,7 +4,7 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotation = 112, FreezePosition = 14, FreezeAll = 126 }
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Impulse, VelocityChange }
 
 	public class Rigidbody : Component
 	{
@@ -12,12 +12,9 @@ namespace UnityEngine
 		public float mass = 1f;
 		public RigidbodyConstraints constraints;
 
-		public void AddForce (Vector3 force, ForceMode mode = ForceMode.Force)
+		public void AddForce (Vector3 force, ForceMode mode)
 		{
-			if (mode == ForceMode.Impulse) velocity = velocity + force / mass;
-			else if (mode == ForceMode.VelocityChange) velocity = velocity + force;
-			else if (mode == ForceMode.Acceleration) velocity = velocity + force * Time.fixedDeltaTime;
-			else velocity = velocity + force * (Time.fixedDeltaTime / mass);
+			velocity = velocity + (mode == ForceMode.Impulse ? force / mass : force);
 		}
 	}
 

@@ -136,6 +136,5 @@ namespace UnityEngine
 		}
 		public bool isDone { get { return request.IsCompleted; } }
 		public string error { get { return !request.IsCompleted ? null : request.IsFaulted || request.IsCanceled ? (request.Exception == null ? "canceled" : request.Exception.GetBaseException ().Message) : null; } }
-		public string text { get { return request.IsCompletedSuccessfully ? request.Result : ""; } }
 	}
 }
