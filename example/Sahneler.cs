@@ -278,7 +278,7 @@ public static class Sahneler {
 	public static GameObject araba (int sira, float maxHiz, GameObject duman) {
 		GameObject a = obje ("arac" + sira);
 		a.tag = "arac";
-		a.AddComponent<Rigidbody> ().mass = 1500;
+		a.AddComponent<Rigidbody> ().mass = 100000;
 		BoxCollider govde = a.AddComponent<BoxCollider> ();
 		govde.center = new Vector3 (0, 0.4f, 0);
 		govde.size = new Vector3 (3, 0.6f, 2);
@@ -294,7 +294,7 @@ public static class Sahneler {
 		}
 		obje ("mesafeOlcer", a).transform.localPosition = new Vector3 (2, 0, 0);
 		obje ("particle", a);
-		BoxCollider efekt = kutu ("particleCollider", a, "Untagged", new Vector3 (0, -0.6f, 0), Vector3.one);
+		BoxCollider efekt = kutu ("particleCollider", a, "Untagged", new Vector3 (0, -0.5f, 0), new Vector3 (1, 0.8f, 1));
 		efekt.gameObject.AddComponent<AudioSource> ();
 		efekt.gameObject.AddComponent<particleCollision> ();
 		for (int i = 0; i < 3; i++) obje (i.ToString (), efekt.gameObject).AddComponent<ParticleSystem> ();

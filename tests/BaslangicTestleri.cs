@@ -12,15 +12,18 @@ public class BaslangicTestleri : OyunTesti {
 		ScriptHatasiYok ();
 	}
 
-	[Fact]
-	public void LevelYarisiFrenleBitirilirYildizVeAltinGosterir () {
-		Baslat ("int asfaltlevel0yildiz=1", "int tutorialLevel=1");
+	[Theory]
+	[InlineData (0, "0.85  M")]
+	[InlineData (1, "2.78  FT")]
+	public void LevelYarisiFrenleBitirilirYildizVeAltinGosterir (int birim, string mesafe) {
+		Baslat ("int asfaltlevel0yildiz=1", "int tutorialLevel=1", "int birim=" + birim);
 		Adimlar ("menuKontrol.oynaBasildi", "3", "bolgeSecme.bolgeTiklandi:asfalt", "grid/2.OnPointerClick", "1");
 		Assert.Equal ("oyun", UnityEngine.Application.loadedLevelName);
 		Assert.True (Araba ().baslayabilir);
 		Bekle (14.3f);
 		Adimlar ("frenButon.OnPointerDown", "4");
 		Assert.Equal ("Stage Complete !", Goster ("UI/levelBitis/durum"));
+		Assert.Equal (mesafe, Goster ("UI/levelBitis/mesafe"));
 		Assert.Equal ("doluYildiz", Goster ("UI/levelBitis/yildizlar/3"));
 		Assert.Equal ("30", Goster ("UI/levelBitis/altin"));
 		ScriptHatasiYok ();

@@ -242,19 +242,32 @@ public class YarisTestleri : OyunTesti {
 		ScriptHatasiYok ();
 	}
 
-	[Fact]
-	public void KayaArabayiFirlatirZeminEfektVeToz () {
-		Yaris ("level", "toprak", 9);
+	[Theory]
+	[InlineData (false, "Stage Failed !")]
+	[InlineData (true, "Stage Complete !")]
+	public void KayaArabayiZiplatirPisteInerYarisBiter (bool fren, string durum) {
+		Baslat (new[] { "int toprakAcik=1", "int tutorialLevel=1", "int tutorialGec=3", "int tutorialErken=3" }.Concat (Enumerable.Range (0, 9).Select (i => "int topraklevel" + i + "yildiz=1")).ToArray ());
+		Adimlar ("menuKontrol.oynaBasildi", "3", "bolgeSecme.bolgeTiklandi:toprak", "grid/10.OnPointerClick", "1");
 		GameObject efekt = Obje ("particleCollider");
 		Assert.True (efekt.transform.GetChild (0).GetComponent<ParticleSystem> ().isPlaying || efekt.transform.GetChild (1).GetComponent<ParticleSystem> ().isPlaying);
-		Adimlar ("0.2");
 		Assert.True (Obje ("particle").transform.Cast<Transform> ().All (t => t.GetComponent<EllipsoidParticleEmitter> ().emit));
 		Rigidbody rb = Araba ().GetComponent<Rigidbody> ();
 		float hizX = rb.velocity.x;
-		Adimlar ("1.5");
+		Bekle (70);
 		Assert.True (Obje ("kayalik").transform.GetChild (1).GetComponent<ParticleSystem> ().isPlaying);
-		Assert.True (rb.velocity.y > 100);
+		Assert.NotEqual (0, rb.velocity.y);
 		Assert.NotEqual (hizX, rb.velocity.x);
 		Assert.True (Obje ("particle").transform.Cast<Transform> ().All (t => !t.GetComponent<EllipsoidParticleEmitter> ().emit));
+		Bekle (50);
+		Assert.Equal (0, rb.velocity.y);
+		Assert.True (Araba ().GetComponentsInChildren<collisionEvent> ().All (c => c.degiyor));
+		if (fren) {
+			Bekle (21.5f);
+			Adimlar ("frenButon.OnPointerDown");
+		}
+		Adimlar ("15");
+		Assert.Equal (durum, Goster ("UI/levelBitis/durum"));
+		if (fren) Assert.Equal ("doluYildiz", Goster ("UI/levelBitis/yildizlar/3"));
+		ScriptHatasiYok ();
 	}
 }

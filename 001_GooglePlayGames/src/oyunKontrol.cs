@@ -626,7 +626,7 @@ public class oyunKontrol : MonoBehaviour {
 
 			bitisMesafe.gameObject.SetActive (true);
 
-			bitisMesafe.text = arabaScript.mesafe.ToString ("#0.##") +"  "+ birimText.GetComponent<Text> ().text;
+			bitisMesafe.text = (birimPrefs == 1 ? arabaScript.mesafe * 3.28084f : arabaScript.mesafe).ToString ("#0.##") +"  "+ birimText.GetComponent<Text> ().text;
 			oyunIciUI.SetActive (false);
 			arkaPanel.SetActive (true);
 

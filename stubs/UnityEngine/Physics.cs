@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine's physics: plain bodies that move by their velocity (no gravity) and box colliders whose overlaps send trigger messages.
+// Stand-in for the Unity engine's physics: plain bodies that move by their velocity and fall while they touch nothing, and box colliders whose overlaps send trigger messages.
+using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
@@ -68,11 +69,18 @@ namespace UnityEngine
 			return false;
 		}
 
+		/// <summary>Moves each free body; one whose colliders touch no other collider falls under gravity, and one that lands stops falling.</summary>
 		internal static void Step (float dt)
 		{
-			foreach (GameObject g in EngineHost.SceneObjects ().Where (g => g.activeInHierarchy).ToList ()) {
+			List<GameObject> active = EngineHost.SceneObjects ().Where (g => g.activeInHierarchy).ToList ();
+			List<Collider> all = active.SelectMany (g => g.components.OfType<Collider> ()).Where (c => c.enabled).ToList ();
+			foreach (GameObject g in active) {
 				Rigidbody rb = g.GetComponent<Rigidbody> ();
-				if (rb != null && rb.constraints != RigidbodyConstraints.FreezeAll) g.transform.position = g.transform.position + rb.velocity * dt;
+				if (rb == null || rb.constraints == RigidbodyConstraints.FreezeAll) continue;
+				bool touching = all.Any (c => c.GetComponentInParent<Rigidbody> () == rb && all.Any (o => o.GetComponentInParent<Rigidbody> () != rb && c.Overlaps (o)));
+				if (!touching) rb.velocity.y -= 9.81f * dt;
+				else if (rb.velocity.y < 0) rb.velocity.y = 0;
+				g.transform.position = g.transform.position + rb.velocity * dt;
 			}
 		}
 	}
