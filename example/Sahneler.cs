@@ -177,8 +177,8 @@ public static class Sahneler {
 		GameObject platformTuru = obje ("platformTuru", canvas, false);
 		foreach (string b in bolgeler) obje (b, platformTuru);
 
-		// The garage: the chosen car's four upgrades.
-		GameObject garaj = obje ("garaj", canvas);
+		// The garage: the chosen car's four upgrades, in the level menu, where the mode, region and level are already saved.
+		GameObject garaj = obje ("garaj", levelMenu);
 		ozellikCekmeGaraj garajK = garaj.AddComponent<ozellikCekmeGaraj> ();
 		garajK.prefsIsımArray = new[] { "maksHiz", "frenGucu", "vites", "suspansiyon" };
 		List<Text> garajText = new List<Text> ();

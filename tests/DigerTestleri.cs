@@ -11,7 +11,11 @@ public class DigerTestleri : OyunTesti {
 
 	[Fact]
 	public void GarajOzellikleriSinirlarinaKadarYukseltirOynaYarisiAcar () {
-		Baslat ("float arac0maksHiz=140", "float arac0frenGucu=50", "float arac0vites=1000", "float arac0suspansiyon=0.1");
+		Baslat ("int karAcik=1", "float arac0maksHiz=140", "float arac0frenGucu=50", "float arac0vites=1000", "float arac0suspansiyon=0.1");
+		Adimlar ("garaj.Oyna", "1");
+		Assert.Contains ("(no active object garaj)", cikti.ToString ());
+		Assert.Equal ("menu", Application.loadedLevelName);
+		Adimlar ("menuKontrol.oynaBasildi", "3", "bolgeSecme.bolgeTiklandi:kar");
 		for (int i = 0; i < 6; i++) Adimlar ("maksHizButon.OnPointerClick", "frenGucuButon.OnPointerClick", "vitesButon.OnPointerClick", "suspansiyonButon.OnPointerClick");
 		Assert.Equal (165, PlayerPrefs.GetFloat ("arac0maksHiz"));
 		Assert.Equal (75, PlayerPrefs.GetFloat ("arac0frenGucu"));
@@ -22,9 +26,12 @@ public class DigerTestleri : OyunTesti {
 		Assert.Equal ("7.5", Goster ("garaj/vitesDeger"));
 		Assert.Equal ("4", Goster ("garaj/suspansiyonDeger"));
 		Assert.False (Obje ("maksHizButon").GetComponent<Button> ().interactable);
-		Adimlar ("garaj.Oyna", "0.2");
+		Adimlar ("garaj.Oyna", "1");
 		Assert.Equal (0, PlayerPrefs.GetInt ("kullanilanArac"));
 		Assert.Equal ("oyun", Application.loadedLevelName);
+		Assert.NotNull (Obje ("harita_kar_1(Clone)"));
+		Assert.Equal ("  1", Goster ("UI/oyunIci/level/deger"));
+		ScriptHatasiYok ();
 	}
 
 	[Fact]
@@ -57,6 +64,12 @@ public class DigerTestleri : OyunTesti {
 		Baslat ("int benzin=1", "float timer=300", "string sonZaman=" + DateTime.Now.AddSeconds (-1300));
 		Assert.Equal (3, PlayerPrefs.GetInt ("benzin"));
 		Assert.InRange (Obje ("benzinSistemi").GetComponent<benzinSistemi> ().timer, 195, 201);
+		Baslat ("int benzin=1", "float timer=500", "string sonZaman=" + DateTime.Now.AddSeconds (-1000));
+		Assert.Equal ("2/5", Goster ("Canvas/ortak/benzinText"));
+		Assert.StartsWith ("01 : 3", Goster ("Canvas/ortak/zamanText"));
+		Baslat ("int benzin=1");
+		Adimlar ("45.3");
+		Assert.Equal ("08 : 59", Goster ("Canvas/ortak/zamanText"));
 		Baslat ("int benzin=9", "float timer=300", "string sonZaman=" + DateTime.Now);
 		Adimlar ("0.5");
 		Assert.Equal (5, PlayerPrefs.GetInt ("benzin"));

@@ -49,7 +49,7 @@ public class benzinSistemi : MonoBehaviour {
 
 		if(Application.loadedLevel == 1) {
 		
-			zamanText.text = Mathf.Floor(timer/60).ToString("00") + " : " + (timer%60).ToString("00");
+			zamanText.text = Mathf.Floor(timer/60).ToString("00") + " : " + Mathf.Floor(timer%60).ToString("00");
 
 		}
 
@@ -102,10 +102,10 @@ public class benzinSistemi : MonoBehaviour {
 		} else {
 
 			int toplamBenzin = PlayerPrefs.GetInt ("benzin");
-			toplamBenzin = toplamBenzin + Convert.ToInt32(clock);
+			toplamBenzin = toplamBenzin + Convert.ToInt32(Math.Floor(clock));
 			PlayerPrefs.SetInt ("benzin",toplamBenzin);
 			
-			clock = Math.Round(clock);
+			clock = Math.Floor(clock);
 			clock = clock * maxZaman;
 			clock = TimeTotal - clock;
 			timer = timer - Convert.ToInt32( clock );
