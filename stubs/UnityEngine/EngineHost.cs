@@ -139,6 +139,13 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Wakes a script, or sends OnEnable to an awake one that is enabled and active and has not had it.</summary>
+		static void Enable (MonoBehaviour b)
+		{
+			if (!b.awoken) Awaken (b);
+			else if (b.enabledValue && !b.enableSent && b.gameObject.activeInHierarchy) { b.enableSent = true; Send (b, "OnEnable"); }
+		}
+
 		static void AwakenHierarchy (GameObject g)
 		{
 			if (building) return;
@@ -146,9 +153,7 @@ namespace UnityEngine
 				if (t.gameObject.activeInHierarchy)
 					foreach (Component c in t.gameObject.components.ToList ()) {
 						MonoBehaviour b = c as MonoBehaviour;
-						if (b == null || b.destroyed) continue;
-						if (!b.awoken) Awaken (b);
-						else if (b.enabledValue && !b.enableSent && t.gameObject.activeInHierarchy) { b.enableSent = true; Send (b, "OnEnable"); }
+						if (b != null && !b.destroyed) Enable (b);
 					}
 		}
 
@@ -174,10 +179,8 @@ namespace UnityEngine
 		{
 			MonoBehaviour b = c as MonoBehaviour;
 			if (b == null || building) return;
-			if (enabled) {
-				if (!b.awoken) Awaken (b);
-				else if (!b.enableSent) { b.enableSent = true; Send (b, "OnEnable"); }
-			} else if (b.enableSent) {
+			if (enabled) Enable (b);
+			else if (b.enableSent) {
 				b.enableSent = false;
 				Send (b, "OnDisable");
 			}
@@ -381,10 +384,16 @@ namespace UnityEngine
 				if (!b.started && !b.destroyed && b.isActiveAndEnabled) { b.started = true; Send (b, "Start"); }
 		}
 
+		/// <summary>The enabled colliders of active objects, each with the body that moves it (null for none).</summary>
+		internal static Dictionary<Collider, Rigidbody> ColliderBodies ()
+		{
+			return SceneObjects ().Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<Collider> ()).Where (c => c.enabled).ToDictionary (c => c, c => c.GetComponentInParent<Rigidbody> ());
+		}
+
 		static void Contacts ()
 		{
-			List<Collider> all = SceneObjects ().Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<Collider> ()).Where (c => c.enabled).ToList ();
-			Dictionary<Collider, Rigidbody> body = all.ToDictionary (c => c, c => c.GetComponentInParent<Rigidbody> ());
+			Dictionary<Collider, Rigidbody> body = ColliderBodies ();
+			List<Collider> all = body.Keys.ToList ();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)> ();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++) {

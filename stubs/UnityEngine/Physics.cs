@@ -72,12 +72,11 @@ namespace UnityEngine
 		/// <summary>Moves each free body; one whose colliders touch no other collider falls under gravity, and one that lands stops falling.</summary>
 		internal static void Step (float dt)
 		{
-			List<GameObject> active = EngineHost.SceneObjects ().Where (g => g.activeInHierarchy).ToList ();
-			List<Collider> all = active.SelectMany (g => g.components.OfType<Collider> ()).Where (c => c.enabled).ToList ();
-			foreach (GameObject g in active) {
+			Dictionary<Collider, Rigidbody> body = EngineHost.ColliderBodies ();
+			foreach (GameObject g in EngineHost.SceneObjects ().Where (g => g.activeInHierarchy).ToList ()) {
 				Rigidbody rb = g.GetComponent<Rigidbody> ();
 				if (rb == null || rb.constraints == RigidbodyConstraints.FreezeAll) continue;
-				bool touching = all.Any (c => c.GetComponentInParent<Rigidbody> () == rb && all.Any (o => o.GetComponentInParent<Rigidbody> () != rb && c.Overlaps (o)));
+				bool touching = body.Any (c => c.Value == rb && body.Any (o => o.Value != rb && c.Key.Overlaps (o.Key)));
 				if (!touching) rb.velocity.y -= 9.81f * dt;
 				else if (rb.velocity.y < 0) rb.velocity.y = 0;
 				g.transform.position = g.transform.position + rb.velocity * dt;
