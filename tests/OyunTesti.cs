@@ -46,7 +46,14 @@ public abstract class OyunTesti : IDisposable {
 		return null;
 	}
 
-	protected static GameObject Obje (string yol) { return GameObject.Find (yol); }
+	/// <summary>An object by name, or by a path below an active object; the path's end may be inactive.</summary>
+	protected static GameObject Obje (string yol) {
+		int ayrac = yol.IndexOf ('/');
+		if (ayrac < 0) return GameObject.Find (yol);
+		GameObject kok = GameObject.Find (yol.Substring (0, ayrac));
+		Transform t = kok == null ? null : kok.transform.Find (yol.Substring (ayrac + 1));
+		return t == null ? null : t.gameObject;
+	}
 
 	protected static RearWheelDrive Araba () { return GameObject.FindWithTag ("arac").GetComponent<RearWheelDrive> (); }
 

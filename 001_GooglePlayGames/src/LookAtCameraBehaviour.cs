@@ -14,12 +14,12 @@ public class LookAtCameraBehaviour : MonoBehaviour
     void Update()
     {
 
-        //get the actual reference to the current camera
-        if (Camera.current == null)
+        //get the actual reference to the game camera
+        if (Camera.main == null)
             return;
 
         //force the object to look at the camera     
-        transform.LookAt(new Vector3(Camera.current.transform.position.x, transform.position.y, Camera.current.transform.position.z));
+        transform.LookAt(new Vector3(Camera.main.transform.position.x, transform.position.y, Camera.main.transform.position.z));
 
     }
 }

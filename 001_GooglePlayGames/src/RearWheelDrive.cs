@@ -124,7 +124,7 @@ public class RearWheelDrive : MonoBehaviour {
  
 		// Braking subtracts in fixed steps, so the speed limit can overshoot below zero; it is
 		// clamped back to zero here.
-		if (Mathf.Round(aracozellik.maxHiz) < 0)
+		if (aracozellik.maxHiz < 0)
             aracozellik.maxHiz = 0;
         motorSesiCalisma();
     }
@@ -212,9 +212,9 @@ public class RearWheelDrive : MonoBehaviour {
                         gaz = 0;
                         rb.constraints = RigidbodyConstraints.FreezeAll;
                     }
-                    // Success is granted on stopping unless the drop-off failure has already
-                    // fired; this runs for each wheel, even airborne ones.
-                    if (!bitisBasarisiz)
+                    // Success is granted on stopping unless the car has touched the drop-off;
+                    // this runs for each wheel, even airborne ones.
+                    if (!bitisBasarisiz && !dipColliderDegdi)
                     {
                         bitisBasarili = true;
                     }

@@ -96,13 +96,20 @@ public class arabaKontrol : MonoBehaviour {
         rotation.y = -90.0545f;
         rotation.z = 0;
         transform.eulerAngles = rotation;
-        // Brake torque is set on input but never cleared here, so once applied it stays on.
+        // Brake torque is set while the down input is held and cleared when it is let go.
         if (Input.GetAxis("Vertical") < -0.2)
         {
             arkaSol.brakeTorque = yavaslamaHizi;
             arkaSag.brakeTorque = yavaslamaHizi;
             onSol.brakeTorque = yavaslamaHizi;
             onSag.brakeTorque = yavaslamaHizi;
+        }
+        else
+        {
+            arkaSol.brakeTorque = 0;
+            arkaSag.brakeTorque = 0;
+            onSol.brakeTorque = 0;
+            onSag.brakeTorque = 0;
         }
     }
     void OnTriggerStay(Collider collision)

@@ -132,6 +132,7 @@ public class benzinSistemi : MonoBehaviour {
 
 			zamanText = GameObject.Find("zamanText").GetComponent<Text>();
 
+			CancelInvoke("benzinKontrol");
 			InvokeRepeating("benzinKontrol",0.2f,0.2f);
 
 		} 

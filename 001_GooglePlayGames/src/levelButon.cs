@@ -68,7 +68,7 @@ public class levelButon : MonoBehaviour
             for (int r = 0; r < 3; r++)
             {
                 string isim = childObje.name + "/" + childObje.GetChild(j).name + "/" + "yildizlar";
-                var stara = GameObject.Find(isim).transform;
+                var stara = childObje.parent.Find(isim);
                 stara.GetChild(r).GetComponent<Image>().sprite = bosYildiz;
             }
         }
@@ -84,7 +84,7 @@ public class levelButon : MonoBehaviour
             for (int y = 0; y < showStara; y++)
             {
                 string isim = childObje.name + "/" + childObje.GetChild(i).name + "/" + "yildizlar";
-                var stara = GameObject.Find(isim).transform;
+                var stara = childObje.parent.Find(isim);
                 stara.GetChild(y).GetComponent<Image>().sprite = doluYildiz;
             }
         }

@@ -280,7 +280,8 @@ public class menuKontrol : MonoBehaviour
         if (PlayerPrefs.GetInt(firstLevelKey) == 0)
         {
             string eventAction = "Unlocked Stage " +  bolge;
-            googleAnalytics.LogEvent(eventCategory + "InGame/StageUnlocked", eventAction, string.Empty, 1);
+            if (googleAnalytics != null)
+                googleAnalytics.LogEvent(eventCategory + "InGame/StageUnlocked", eventAction, string.Empty, 1);
             Debug.Log(eventAction);
             
 

@@ -169,7 +169,9 @@ public class oyunKontrol : MonoBehaviour {
 			Application.LoadLevel ("menu");
 		} 
 	}
-	void OnApplicationPause(){
+	void OnApplicationPause(bool durdu){
+		if (!durdu)
+			return;
 		GameObject goS = GameObject.Find ("nextpeerManager");
 		if (goS.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
 			if (GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().cashPlaySecildi) {

@@ -50,6 +50,8 @@ public class reklamTamEkran : MonoBehaviour   {
 		reklamObjesi = new InterstitialAd ("YOUR_INTERSTITIAL_AD_UNIT_ID");   
 		// Closing an ad loads the next one, so one is usually ready.
 		reklamObjesi.AdClosed += this.YeniReklamAl;
+		// A failed load asks again, so the waiting coroutine gets an ad.
+		reklamObjesi.AdFailedToLoad += this.YeniReklamAl;
 		AdRequest request = new AdRequest.Builder().AddTestDevice("SIMULATOR").AddTestDevice("YOUR_TEST_DEVICE_ID").Build ();
 		reklamObjesi.LoadAd (request);   
 
@@ -62,7 +64,7 @@ public class reklamTamEkran : MonoBehaviour   {
 
 	IEnumerator ReklamiGoster() {
 
-		// Waits for a load every frame with no timeout; a failed load keeps this waiting.
+		// Waits for a load every frame with no timeout; a failed load is retried in YeniReklamAl.
 		while (!reklamObjesi.IsLoaded ()) {
 
 			yield return null;
@@ -71,6 +73,5 @@ public class reklamTamEkran : MonoBehaviour   {
 		yield return new WaitForSeconds (0.2f);
 
 		reklamObjesi.Show ();
-		YeniReklamAl (null, null);
 	} 	
 }

@@ -12,7 +12,8 @@ public class takipNokta : MonoBehaviour {
 
 	void Awake () {
 
-		// Path points are the direct children, in hierarchy order.
+		// Path points are the direct children, in hierarchy order, in place of any the list still holds.
+		noktalar.Clear ();
 		for(int sayi = 0; sayi < transform.childCount; sayi++ )
 			noktalar.Add (transform.GetChild (sayi).transform);
 	}
@@ -42,8 +43,8 @@ public class takipNokta : MonoBehaviour {
 		int index = 0;
 		int direction = 1;
 
-		// Endless ping-pong over points: 0,1,2,1,0 for three points. An empty list throws on first
-		// read.
+		// Endless ping-pong over points: 0,1,2,1,0 for three points; one point repeats. An empty list
+		// throws on first read.
 		while (true) {
 
 			yield return noktalar [index];
@@ -53,7 +54,7 @@ public class takipNokta : MonoBehaviour {
 			else if (index >= noktalar.Count - 1)
 				direction = -1;
 			
-			index += direction;
+			index = Mathf.Clamp (index + direction, 0, noktalar.Count - 1);
 
 		}
 

@@ -24,6 +24,7 @@ namespace GoogleMobileAds.Api
 		readonly string adUnitId;
 		bool loaded;
 		public event EventHandler<EventArgs> AdClosed;
+		public event EventHandler<EventArgs> AdFailedToLoad;
 
 		public InterstitialAd (string adUnitId) { this.adUnitId = adUnitId; }
 		public void LoadAd (AdRequest request) { loaded = true; }

@@ -170,7 +170,14 @@ namespace UnityEngine
 		public Transform GetChild (int index) { return children [index]; }
 		public IEnumerator GetEnumerator () { return children.ToList ().GetEnumerator (); }
 
-		public Transform Find (string childName) { return children.FirstOrDefault (c => c.gameObject.name == childName); }
+		/// <summary>A child by name, or a descendant by a path of names; inactive ones too.</summary>
+		public Transform Find (string path)
+		{
+			Transform t = this;
+			foreach (string childName in path.Split ('/'))
+				if ((t = t.children.FirstOrDefault (c => c.gameObject.name == childName)) == null) break;
+			return t;
+		}
 
 		public void Translate (Vector3 translation) { position = position + rotation * translation; }
 		public void Rotate (Vector3 eulers) { rotation = rotation * Quaternion.Euler (eulers); }

@@ -73,7 +73,7 @@ namespace UnityEngine
 					string[] parts = name.Trim ('/').Split ('/');
 					Transform t = g.transform;
 					for (int i = 1; t != null && i < parts.Length; i++) t = t.Find (parts [i]);
-					if (g.name == parts [0] && t != null && (!name.StartsWith ("/") || g.transform.parent == null)) return t.gameObject;
+					if (g.name == parts [0] && t != null && t.gameObject.activeInHierarchy && (!name.StartsWith ("/") || g.transform.parent == null)) return t.gameObject;
 				} else if (g.name == name) return g;
 			}
 			return null;

@@ -4,7 +4,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public static Camera main { get { GameObject g = GameObject.FindWithTag ("MainCamera"); return g == null ? null : g.GetComponent<Camera> (); } }
-		public static Camera current { get { return main; } }
 	}
 
 	public class Sprite : Object

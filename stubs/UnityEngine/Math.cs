@@ -110,6 +110,7 @@ namespace UnityEngine
 		public static float Round (float f) { return (float)Math.Round (f, MidpointRounding.ToEven); }
 		public static int RoundToInt (float f) { return (int)Math.Round (f, MidpointRounding.ToEven); }
 		public static float Floor (float f) { return (float)Math.Floor (f); }
+		public static int Clamp (int value, int min, int max) { return value < min ? min : (value > max ? max : value); }
 		public static float Clamp01 (float t) { return t < 0 ? 0 : (t > 1 ? 1 : t); }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
 		public static float Repeat (float t, float length) { return t - (float)Math.Floor (t / length) * length; }
