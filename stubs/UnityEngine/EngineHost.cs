@@ -70,9 +70,8 @@ namespace UnityEngine
 				if (!g.activeInHierarchy) continue;
 				if (name.Contains ("/")) {
 					// A path is looked up from an active object named by its first part, down through its children.
-					string[] parts = name.Trim ('/').Split ('/');
-					Transform t = g.transform;
-					for (int i = 1; t != null && i < parts.Length; i++) t = t.Find (parts [i]);
+					string[] parts = name.Trim ('/').Split (new[] { '/' }, 2);
+					Transform t = parts.Length == 1 ? g.transform : g.transform.Find (parts [1]);
 					if (g.name == parts [0] && t != null && t.gameObject.activeInHierarchy && (!name.StartsWith ("/") || g.transform.parent == null)) return t.gameObject;
 				} else if (g.name == name) return g;
 			}
