@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public partial class smoothFollow2D : MonoBehaviour {
-	public float smoothTime;
+	public float smoothTime = 0.3f;
 	public Transform target;
 	public Transform thisTransform;
 	public Vector2 velocity;
