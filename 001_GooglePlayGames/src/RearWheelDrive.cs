@@ -423,7 +423,6 @@ public class RearWheelDrive : MonoBehaviour {
 		
 		for (int i = 0; i < wheels.Length; i++) 
 		{
-			var wheel = wheels[i];    
 			wheels[i].suspensionDistance = aracozellik.suspansiyonYuksekligi;
 			JointSpring spring = wheels[i].suspensionSpring;
 			spring.damper = aracozellik.damperAyari;

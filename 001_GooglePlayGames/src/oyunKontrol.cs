@@ -106,7 +106,6 @@ public class oyunKontrol : MonoBehaviour {
 		modIsmı = GetComponent<oyunKurucu> ().mod;
 		arabaScript = GameObject.FindGameObjectWithTag("arac").GetComponent<RearWheelDrive>();
 	}
-	private  static System.Action<bool> ml;
 	void Awake() {
 		eventCategory = null;
 		eventCategory = string.Empty;
@@ -314,10 +313,10 @@ public class oyunKontrol : MonoBehaviour {
 				if (GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().cashPlaySecildi) {
 					GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().oyunBitis (oyunKurucu.skor);
 				} else {
-					goS.GetComponent<nextpeerKurulum>().bolumGecis ((int)oyunKurucu.skor);
+					goS.GetComponent<nextpeerKurulum>().bolumGecis (oyunKurucu.skor);
 				}
 			} else {
-				goS.GetComponent<nextpeerKurulum> ().bolumGecis ((int)oyunKurucu.skor);
+				goS.GetComponent<nextpeerKurulum> ().bolumGecis (oyunKurucu.skor);
 			}
 			// Reset so the next tournament starts again at 1/5 on the counter shown in Start.
 			PlayerPrefs.SetInt ("onlineToplam", 0);
@@ -379,10 +378,10 @@ public class oyunKontrol : MonoBehaviour {
 					if (GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().cashPlaySecildi) {
 						GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().oyunBitis (oyunKurucu.skor);
 					} else {
-						goS.GetComponent<nextpeerKurulum>().bolumGecis ((int)oyunKurucu.skor);
+						goS.GetComponent<nextpeerKurulum>().bolumGecis (oyunKurucu.skor);
 					}
 				} else {
-					goS.GetComponent<nextpeerKurulum> ().bolumGecis ((int)oyunKurucu.skor);
+					goS.GetComponent<nextpeerKurulum> ().bolumGecis (oyunKurucu.skor);
 				}
 
 				PlayerPrefs.SetInt ("onlineToplam", 0);
@@ -439,10 +438,10 @@ public class oyunKontrol : MonoBehaviour {
 					if (GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().cashPlaySecildi) {
 						GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().oyunBitis (oyunKurucu.skor);
 					} else {
-						goS.GetComponent<nextpeerKurulum>().bolumGecis ((int)oyunKurucu.skor);
+						goS.GetComponent<nextpeerKurulum>().bolumGecis (oyunKurucu.skor);
 					}
 				} else {
-					goS.GetComponent<nextpeerKurulum> ().bolumGecis ((int)oyunKurucu.skor);
+					goS.GetComponent<nextpeerKurulum> ().bolumGecis (oyunKurucu.skor);
 				}
 
 				PlayerPrefs.SetInt ("onlineToplam", 0);

@@ -112,7 +112,7 @@ public class oyunKurucu : MonoBehaviour {
 
 				yuksekSkor = ObscuredPrefs.GetInt ("yuksekSkor");
 
-				if ((int)skor > (int)yuksekSkor) {
+				if (skor > yuksekSkor) {
 
 					ObscuredPrefs.SetInt ("yuksekSkor", skor);
 					yuksekSkorText.text = skor.ToString();
