@@ -162,14 +162,14 @@ public class RearWheelDrive : MonoBehaviour {
 			}//foreach
             // Counts consecutive wheels off the ground; the brake is disabled only when the fourth
             // wheel in a row has no contact.
-            int gecici = 0;
+            int havadakiTeker = 0;
             for (int i = 0; i < wheels.Length; i++)
             {
                 if (wheels[i].GetComponent<collisionEvent>().degiyor)
                 {
                     // Any grounded wheel resets the streak, so the brake stays available while at
                     // least one wheel in the later run touches.
-                    gecici = 0;
+                    havadakiTeker = 0;
                     if(frenAktif && !basarisizDegdi && !fren2basiliyor)
                     {
                         frenButon2.interactable = true;
@@ -178,8 +178,8 @@ public class RearWheelDrive : MonoBehaviour {
                 }
                 else
                 {
-                    gecici++;
-                    if (gecici == 4)
+                    havadakiTeker++;
+                    if (havadakiTeker == 4)
                     {
                         frenButon2.interactable = false;
                         frenButon2.GetComponent<EventTrigger>().enabled = false;

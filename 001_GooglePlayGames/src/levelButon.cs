@@ -68,8 +68,8 @@ public class levelButon : MonoBehaviour
             for (int r = 0; r < 3; r++)
             {
                 string isim = childObje.name + "/" + childObje.GetChild(j).name + "/" + "yildizlar";
-                var stara = childObje.parent.Find(isim);
-                stara.GetChild(r).GetComponent<Image>().sprite = bosYildiz;
+                var yildizlar = childObje.parent.Find(isim);
+                yildizlar.GetChild(r).GetComponent<Image>().sprite = bosYildiz;
             }
         }
 
@@ -79,13 +79,13 @@ public class levelButon : MonoBehaviour
             // Star keys are region + "level" + index + "yildiz", e.g. region "kar", index 2 gives
             // "karlevel2yildiz".
             levelYildizIsim = bolge + "level" + i + "yildiz";
-            int showStara = ObscuredPrefs.GetInt(levelYildizIsim);
+            int yildizSayisi = ObscuredPrefs.GetInt(levelYildizIsim);
             // A stored count above the number of star images would make GetChild throw.
-            for (int y = 0; y < showStara; y++)
+            for (int y = 0; y < yildizSayisi; y++)
             {
                 string isim = childObje.name + "/" + childObje.GetChild(i).name + "/" + "yildizlar";
-                var stara = childObje.parent.Find(isim);
-                stara.GetChild(y).GetComponent<Image>().sprite = doluYildiz;
+                var yildizlar = childObje.parent.Find(isim);
+                yildizlar.GetChild(y).GetComponent<Image>().sprite = doluYildiz;
             }
         }
 
@@ -94,8 +94,8 @@ public class levelButon : MonoBehaviour
         for (int i = 1; i < childObje.transform.childCount; i++)
         {
             levelYildizIsim = bolge + "level" + (i - 1) + "yildiz";
-            int stara = ObscuredPrefs.GetInt(levelYildizIsim);
-            if (stara == 0)
+            int oncekiYildizSayisi = ObscuredPrefs.GetInt(levelYildizIsim);
+            if (oncekiYildizSayisi == 0)
             {
                 childObje.transform.GetChild(i).GetComponent<Button>().interactable = false;
                 childObje.transform.GetChild(i).GetComponent<levelButonClick>().enabled = false;
@@ -138,9 +138,9 @@ public class levelButon : MonoBehaviour
 
 
         // Resets the grid's horizontal offset to 400 each time the panel opens.
-        Vector2 a = childObje.localPosition;
-        a.x = 400;
-        childObje.localPosition = a;
+        Vector2 pos = childObje.localPosition;
+        pos.x = 400;
+        childObje.localPosition = pos;
     }
 
 

@@ -10,8 +10,8 @@ public class levelButonClick : MonoBehaviour , IPointerClickHandler
     {
         // The button's GameObject name must be a plain integer (its 1-based level number); any
         // other name makes int.Parse throw.
-        int a=int.Parse(gameObject.name);
-        menuKontrolOBJ.GetComponent<menuKontrol>().levelButonbasildi(a);
+        int sayi=int.Parse(gameObject.name);
+        menuKontrolOBJ.GetComponent<menuKontrol>().levelButonbasildi(sayi);
     }
 
 	// Use this for initialization

@@ -276,8 +276,8 @@ public class menuKontrol : MonoBehaviour
 
 
         // The "event"+region flag makes the unlock analytics event fire only once per region.
-        string firstLevelKey = "event" + bolge;
-        if (PlayerPrefs.GetInt(firstLevelKey) == 0)
+        string episodeEvent = "event" + bolge;
+        if (PlayerPrefs.GetInt(episodeEvent) == 0)
         {
             string eventAction = "Unlocked Stage " +  bolge;
             if (googleAnalytics != null)
@@ -285,7 +285,7 @@ public class menuKontrol : MonoBehaviour
             Debug.Log(eventAction);
             
 
-            PlayerPrefs.SetInt(firstLevelKey, 1);
+            PlayerPrefs.SetInt(episodeEvent, 1);
         }
 
         levelBasildi();

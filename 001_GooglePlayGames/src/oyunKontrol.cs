@@ -156,30 +156,30 @@ public class oyunKontrol : MonoBehaviour {
 
 
 
-		GameObject goS = GameObject.Find ("nextpeerManager");
-		if (goS.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
+		GameObject nextpeer = GameObject.Find ("nextpeerManager");
+		if (nextpeer.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
 			if (GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().cashPlaySecildi) {
 				Cashplay.Client.ForfeitGame ();
 				
 			} 
 		}
 
-		if (modIsmı == "online" && !goS.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
+		if (modIsmı == "online" && !nextpeer.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
 			Application.LoadLevel ("menu");
 		} 
 	}
 	void OnApplicationPause(bool durdu){
 		if (!durdu)
 			return;
-		GameObject goS = GameObject.Find ("nextpeerManager");
-		if (goS.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
+		GameObject nextpeer = GameObject.Find ("nextpeerManager");
+		if (nextpeer.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
 			if (GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().cashPlaySecildi) {
 				Cashplay.Client.ForfeitGame ();
 
 			} 
 		}
 
-		if (modIsmı == "online" && !goS.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
+		if (modIsmı == "online" && !nextpeer.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
 			Application.LoadLevel ("menu");
 		} 
 
@@ -295,7 +295,7 @@ public class oyunKontrol : MonoBehaviour {
 			skorCekmeOnlineBasarisiz ();
 
 			kurucum.yuksekSkorCekme ();
-			GameObject goS = GameObject.Find ("nextpeerManager");
+			GameObject nextpeer = GameObject.Find ("nextpeerManager");
 			oyunGelen = GameObject.Find ("menuGidecek");
 			oyunGelen.GetComponent<oyunMenuAyarlamalari> ().oyunOnline = true;
 			oyunIciUI.SetActive (false);
@@ -308,22 +308,22 @@ public class oyunKontrol : MonoBehaviour {
 			Time.timeScale = 0;
 
 
-			if (goS.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
+			if (nextpeer.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
 			
 				if (GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().cashPlaySecildi) {
 					GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().oyunBitis (oyunKurucu.skor);
 				} else {
-					goS.GetComponent<nextpeerKurulum>().bolumGecis (oyunKurucu.skor);
+					nextpeer.GetComponent<nextpeerKurulum>().bolumGecis (oyunKurucu.skor);
 				}
 			} else {
-				goS.GetComponent<nextpeerKurulum> ().bolumGecis (oyunKurucu.skor);
+				nextpeer.GetComponent<nextpeerKurulum> ().bolumGecis (oyunKurucu.skor);
 			}
 			// Reset so the next tournament starts again at 1/5 on the counter shown in Start.
 			PlayerPrefs.SetInt ("onlineToplam", 0);
 			finishEvent ();
 			Application.LoadLevel ("menu");
 		} else {
-			GameObject goS = GameObject.Find ("nextpeerManager");
+			GameObject nextpeer = GameObject.Find ("nextpeerManager");
 			oyunIciUI.SetActive (false);
 			arkaPanel.SetActive (true);
 			basarisiz.SetActive (true);
@@ -331,7 +331,7 @@ public class oyunKontrol : MonoBehaviour {
 
 			skorCekmeOnlineBasarisiz ();
 				
-			if (goS.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
+			if (nextpeer.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
 				
 				if (GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().cashPlaySecildi) {
 					
@@ -361,7 +361,7 @@ public class oyunKontrol : MonoBehaviour {
 
 				skorCekme (suankiMod);
 				kurucum.yuksekSkorCekme ();
-				GameObject goS = GameObject.Find ("nextpeerManager");
+				GameObject nextpeer = GameObject.Find ("nextpeerManager");
 				oyunGelen = GameObject.Find ("menuGidecek");
 				oyunGelen.GetComponent<oyunMenuAyarlamalari> ().oyunOnline = true;
 				oyunIciUI.SetActive (false);
@@ -373,15 +373,15 @@ public class oyunKontrol : MonoBehaviour {
 			
 
 
-				if (goS.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
+				if (nextpeer.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
 					
 					if (GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().cashPlaySecildi) {
 						GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().oyunBitis (oyunKurucu.skor);
 					} else {
-						goS.GetComponent<nextpeerKurulum>().bolumGecis (oyunKurucu.skor);
+						nextpeer.GetComponent<nextpeerKurulum>().bolumGecis (oyunKurucu.skor);
 					}
 				} else {
-					goS.GetComponent<nextpeerKurulum> ().bolumGecis (oyunKurucu.skor);
+					nextpeer.GetComponent<nextpeerKurulum> ().bolumGecis (oyunKurucu.skor);
 				}
 
 				PlayerPrefs.SetInt ("onlineToplam", 0);
@@ -392,12 +392,12 @@ public class oyunKontrol : MonoBehaviour {
 				oyunIciUI.SetActive (false);
 				arkaPanel.SetActive (true);
 				basarili.SetActive (true);
-				GameObject goS = GameObject.Find ("nextpeerManager");
+				GameObject nextpeer = GameObject.Find ("nextpeerManager");
 				GameObject.Find ("AnimKontrolOyun").GetComponent<AnimKontrolOyun> ().basariliCalis ();
 
 				skorCekme (suankiMod);
 
-				if (goS.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
+				if (nextpeer.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
 					
 					if (GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().cashPlaySecildi) {
 
@@ -422,7 +422,7 @@ public class oyunKontrol : MonoBehaviour {
 				skorCekmeOnlineBasarisiz ();
 
 				kurucum.yuksekSkorCekme ();
-				GameObject goS = GameObject.Find ("nextpeerManager");
+				GameObject nextpeer = GameObject.Find ("nextpeerManager");
 				oyunGelen = GameObject.Find ("menuGidecek");
 				oyunGelen.GetComponent<oyunMenuAyarlamalari> ().oyunOnline = true;
 				oyunIciUI.SetActive (false);
@@ -433,15 +433,15 @@ public class oyunKontrol : MonoBehaviour {
 				Time.timeScale = 0;
 
 
-				if (goS.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
+				if (nextpeer.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
 
 					if (GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().cashPlaySecildi) {
 						GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().oyunBitis (oyunKurucu.skor);
 					} else {
-						goS.GetComponent<nextpeerKurulum>().bolumGecis (oyunKurucu.skor);
+						nextpeer.GetComponent<nextpeerKurulum>().bolumGecis (oyunKurucu.skor);
 					}
 				} else {
-					goS.GetComponent<nextpeerKurulum> ().bolumGecis (oyunKurucu.skor);
+					nextpeer.GetComponent<nextpeerKurulum> ().bolumGecis (oyunKurucu.skor);
 				}
 
 				PlayerPrefs.SetInt ("onlineToplam", 0);
@@ -452,11 +452,11 @@ public class oyunKontrol : MonoBehaviour {
 				oyunIciUI.SetActive (false);
 				arkaPanel.SetActive (true);
 				basarisiz.SetActive (true);
-				GameObject goS = GameObject.Find ("nextpeerManager");
+				GameObject nextpeer = GameObject.Find ("nextpeerManager");
 				GameObject.Find ("AnimKontrolOyun").GetComponent<AnimKontrolOyun> ().basariliCalis ();
 				skorCekmeOnlineBasarisiz ();		
 
-				if (goS.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
+				if (nextpeer.GetComponent<nextpeerKurulum> ().cashPlayAktif) {
 					
 					if (GameObject.Find ("cashPlayManager").GetComponent<cashPlayKurulum> ().cashPlaySecildi) {
 
@@ -593,10 +593,10 @@ public class oyunKontrol : MonoBehaviour {
 			
 			// A successful run also counts toward the early and late hint limits, so those hints
 			// stop showing after three finishes of either kind.
-			int geciciDegiskenErken = PlayerPrefs.GetInt ("tutorialErken");
-			PlayerPrefs.SetInt ("tutorialErken",geciciDegiskenErken+=1);
-			int geciciDegiskenGec = PlayerPrefs.GetInt ("tutorialGec");
-			PlayerPrefs.SetInt ("tutorialGec",geciciDegiskenGec+=1);
+			int tutorialErken = PlayerPrefs.GetInt ("tutorialErken");
+			PlayerPrefs.SetInt ("tutorialErken",tutorialErken+=1);
+			int tutorialGec = PlayerPrefs.GetInt ("tutorialGec");
+			PlayerPrefs.SetInt ("tutorialGec",tutorialGec+=1);
 
 
 			if (GameObject.Find ("reklam").GetComponent<reklamTamEkran> ().reklamObjesi.IsLoaded ()) {
@@ -717,9 +717,9 @@ public class oyunKontrol : MonoBehaviour {
 		ObscuredPrefs.SetInt("skor",oyunKurucu.skor);
 
 		if (suanMod == "online") {
-			int geciciDegisken = PlayerPrefs.GetInt ("onlineToplam");
-			geciciDegisken +=1;
-			PlayerPrefs.SetInt ("onlineToplam",geciciDegisken);
+			int onlineToplam = PlayerPrefs.GetInt ("onlineToplam");
+			onlineToplam +=1;
+			PlayerPrefs.SetInt ("onlineToplam",onlineToplam);
 
 		}
 		skorCekildi = true;
@@ -728,9 +728,9 @@ public class oyunKontrol : MonoBehaviour {
 		kazanilanSkorDeger.text = 0.ToString ();
 		oyunKurucu.skor += 0;
 		ObscuredPrefs.SetInt("skor",oyunKurucu.skor);
-		int geciciDegisken = PlayerPrefs.GetInt ("onlineToplam");
-		geciciDegisken +=1;
-		PlayerPrefs.SetInt ("onlineToplam",geciciDegisken);
+		int onlineToplam = PlayerPrefs.GetInt ("onlineToplam");
+		onlineToplam +=1;
+		PlayerPrefs.SetInt ("onlineToplam",onlineToplam);
 		skorCekildi = true;
 	}
 	/// <summary>
@@ -888,14 +888,14 @@ public class oyunKontrol : MonoBehaviour {
 	}
 	public void tutorialErkenBasildi(){
 		tutorialErkenOBJ.SetActive (false);
-		int geciciTutorial = PlayerPrefs.GetInt ("tutorialErken");
-		PlayerPrefs.SetInt ("tutorialErken", geciciTutorial + 1);
+		int tutorialSayisi = PlayerPrefs.GetInt ("tutorialErken");
+		PlayerPrefs.SetInt ("tutorialErken", tutorialSayisi + 1);
 		Time.timeScale = 1.3f;
 	}
 	public void tutorialGecBasildi(){
 		tutorialGecOBJ.SetActive (false);
-		int geciciTutorial = PlayerPrefs.GetInt ("tutorialGec");
-		PlayerPrefs.SetInt ("tutorialGec", geciciTutorial + 1);
+		int tutorialSayisi = PlayerPrefs.GetInt ("tutorialGec");
+		PlayerPrefs.SetInt ("tutorialGec", tutorialSayisi + 1);
 		Time.timeScale = 1.3f;
 	}
 	public void tutorialFren(){
